@@ -126,7 +126,7 @@ public static class Example {
 		Object.Instantiate (player, h.pos, Quaternion.identity);
 	}
 
-	// Runs one command: step [N], click OBJECT METHOD, hit OBJECT TAG [N] or show.
+	// Runs one command of the README's.
 	public static void Do (string line) {
 		string[] w = line.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		try {

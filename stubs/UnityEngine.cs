@@ -43,9 +43,10 @@ namespace UnityEngine {
 			map [g] = c;
 			map [g.transform] = c.transform;
 			foreach (Component k in g.components.Skip (1)) {
-				map [k] = (Component)Activator.CreateInstance (k.GetType ());
-				c.components.Add ((Component)map [k]);
-				((Component)map [k]).gameObject = c;
+				Component n = (Component)Activator.CreateInstance (k.GetType ());
+				n.gameObject = c;
+				c.components.Add (n);
+				map [k] = n;
 			}
 			foreach (Transform t in g.transform.children) Copy (t.gameObject, c.transform, move, map);
 		}

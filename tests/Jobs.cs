@@ -49,29 +49,29 @@ public class Jobs {
 	}
 
 	[Fact]
-	public void A_level_brings_its_ufo_and_a_continued_game_its_saves () {
+	public void A_new_game_brings_the_first_ufo_at_level_1 () {
 		Do ("click menu NewGame", "step 3");
+		Assert.Equal (0, Get<Ufo> ("ufo").healthes);
 		Assert.Equal ("LEVEL: 1", Text ("level"));
-		Do ("click pause Exit");
-		Continue (3, 2);
-		Assert.Equal (2, Get<Ufo> ("ufo").healthes);
-		Assert.Equal ("LEVEL: 3", Text ("level"));
-		Assert.Equal ("2", Text ("hearts"));
 	}
 
 	[Fact]
 	public void A_saved_level_of_12_brings_the_first_ufo_and_the_completion () {
+		PlayerPrefs.SetInt ("kills", 7);
 		Continue (12, 3);
 		Assert.Equal (0, Get<Ufo> ("ufo").healthes);
-		Assert.True (Shown ("complete"));
+		Assert.Equal ("Killed ufo:7", Text ("complete"));
 	}
 
 	[Fact]
-	public void Saving_keeps_level_and_hearts_for_a_continued_game () {
+	public void Saved_level_and_hearts_come_back_in_a_continued_game () {
 		Continue (2, 3);
-		Get<Health> ("hearts").hearts = 2;
-		Do ("click save Save_all", "click pause Exit", "click menu Continue", "step 3");
 		Assert.Equal ("LEVEL: 2", Text ("level"));
+		Get<Health> ("hearts").hearts = 2;
+		Get<Level_manager> ("level_manager").level = 4;
+		Do ("click save Save_all", "click pause Exit", "click menu Continue", "step 3");
+		Assert.Equal (3, Get<Ufo> ("ufo").healthes);
+		Assert.Equal ("LEVEL: 4", Text ("level"));
 		Assert.Equal ("2", Text ("hearts"));
 	}
 
@@ -94,6 +94,7 @@ public class Jobs {
 		Assert.Equal (u.color_enemy, u.GetComponent<SpriteRenderer> ().color);
 		Do ("step 100");
 		Assert.Equal (u.color_normal, u.GetComponent<SpriteRenderer> ().color);
+		Assert.Equal ("LEVEL: 2", Text ("level"));
 		Assert.NotEqual (start, u.transform.position);
 		Assert.NotEqual (0, u.transform.rotation.angle);
 		Assert.NotEmpty (GameObject.FindGameObjectsWithTag ("enemy_bullet"));
@@ -167,7 +168,6 @@ public class Jobs {
 		Continue (11, 3);
 		PlayerPrefs.SetInt ("death", 5);
 		Do ("click shoot Press", "step 11", "hit ufo bullet 11", "step 3");
-		Assert.Equal ("Killed ufo:1", Text ("complete"));
 		Assert.Equal ("Wasted lives:5", Text ("wasted"));
 		Assert.False (Shown ("level") || Shown ("controls"));
 	}
@@ -202,6 +202,6 @@ public class Jobs {
 		path [1] = new Vector2 (1, 0.29f);
 		Assert.Equal (2, ShapeOptimizationHelper.DouglasPeuckerReduction (path, 0.3).Count);
 		path.RemoveAt (1);
-		Assert.Equal (path, ShapeOptimizationHelper.DouglasPeuckerReduction (path, 0.3));
+		Assert.Same (path, ShapeOptimizationHelper.DouglasPeuckerReduction (path, 0.3));
 	}
 }
