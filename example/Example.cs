@@ -8,7 +8,7 @@ using Collider2DOptimization;
 using Object = UnityEngine.Object;
 
 public static class Example {
-	static GameObject audio, explosion, bullet, enemy_bullet, player;
+	static GameObject audio, explosion, player;
 	static GameObject[] ufo;
 
 	static void Main () {
@@ -50,8 +50,7 @@ public static class Example {
 		audio.AddComponent<audio> ();
 		explosion = new GameObject ("explosion");
 		explosion.AddComponent<Destroy> ();
-		bullet = Bullet ("bullet");
-		enemy_bullet = Bullet ("enemy_bullet");
+		GameObject bullet = Bullet ("bullet"), enemy_bullet = Bullet ("enemy_bullet");
 		player = new GameObject ("player");
 		Player_health torso = Part ("torso", 3);
 		torso.torso = true;

@@ -27,10 +27,10 @@ namespace UnityEngine {
 			Copy (g, null, position - g.transform.position, map);
 			foreach (KeyValuePair<Object, Object> p in map)
 				if (p.Key is Component && !(p.Key is Transform))
-					foreach (FieldInfo f in p.Key.GetType ().GetFields ()) {
+					foreach (FieldInfo f in p.Key.GetType ().GetFields (BindingFlags.Instance | BindingFlags.Public)) {
 						object v = f.GetValue (p.Key);
 						Object o = v as Object;
-						if (!f.IsStatic) f.SetValue (p.Value, v is Array ? ((Array)v).Clone () : o != null && map.ContainsKey (o) ? map [o] : v);
+						f.SetValue (p.Value, v is Array ? ((Array)v).Clone () : o != null && map.ContainsKey (o) ? map [o] : v);
 					}
 			((GameObject)map [g]).transform.rotation = rotation;
 			foreach (MonoBehaviour b in map.Values.OfType<MonoBehaviour> ().ToList ()) MonoBehaviour.Wake (b);
