@@ -1,5 +1,5 @@
-// The example program does the engine's part: it builds the prefabs and the three scenes in code, runs
-// the frames, and turns typed lines into button clicks and collisions.
+// Does the engine's part: builds the prefabs and the three scenes, runs the frames, and turns typed
+// lines into button clicks and collisions.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -14,6 +14,8 @@ public void NewGame (){
 		// Continue opens only when cont is above 1, and a new game adds two.
 		cont=cont+2;
 		PlayerPrefs.SetInt("cont",cont);
+		PlayerPrefs.SetInt("level",1);
+		PlayerPrefs.SetInt("hearts",3);
 		Application.LoadLevel(load);
 		
 }

@@ -42,8 +42,9 @@ public class Jobs {
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.Equal (0, PlayerPrefs.GetInt ("kills"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("cont"));
-		Do ("click pause Exit", "click menu Continue");
+		Do ("click pause Exit", "click menu Continue", "step 3");
 		Assert.Equal (2, Application.loadedLevel);
+		Assert.Equal ("3", Text ("hearts"));
 		Do ("click pause Exit", "click menu Exit");
 		Assert.True (Application.hasQuit);
 	}
