@@ -26,7 +26,7 @@ public int hearts=3;
 		PlayerPrefs.SetInt("death",kol_h);
 		hearts--;
 		Player_health.h=0;
-		GameObject n=(GameObject)Instantiate(player,pos,Quaternion.identity);
+		GameObject n=Instantiate(player,pos,Quaternion.identity);
 		mas = GameObject.FindGameObjectsWithTag("ufo");
 		for(int i=0;i<mas.Length;i++){
 			mas[i].GetComponent<Rotate_around>().player=n.transform.Find("torso");
