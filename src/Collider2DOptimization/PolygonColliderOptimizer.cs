@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Collider2DOptimization;
 
 namespace Collider2DOptimization
 {
